@@ -38,8 +38,16 @@ namespace crel
                     var newLines = lines.Where(cl => !String.IsNullOrWhiteSpace(cl)).ToArray();
 
                     // Output always uses Environment.NewLine, so LF-only input comes back with
-                    // CRLF endings on Windows.
-                    Clipboard.SetText(String.Join(Environment.NewLine, newLines));
+                    // CRLF endings on Windows. Empty text can't be set, so with no lines left the
+                    // clipboard is cleared instead.
+                    if (newLines.Length > 0)
+                    {
+                        Clipboard.SetText(String.Join(Environment.NewLine, newLines));
+                    }
+                    else
+                    {
+                        Clipboard.Clear();
+                    }
 
                     Console.Out.WriteLine("Blank lines have been removed from the clipboard text.");
                     Console.Out.WriteLine(newLines.Count() + " non-blank lines have been pasted to the clipboard.");

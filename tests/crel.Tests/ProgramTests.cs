@@ -57,11 +57,12 @@ namespace crel.Tests
         }
 
         [Fact]
-        public void ReportsExceptionWhenEveryLineIsBlank()
+        public void ClearsClipboardWhenEveryLineIsBlank()
         {
             Clipboard.SetText(" \n\t\r\n");
 
-            Assert.Contains("An exception occurred:", RunCrel());
+            Assert.Contains("0 non-blank lines have been pasted to the clipboard.", RunCrel());
+            Assert.False(Clipboard.ContainsText());
         }
     }
 }
